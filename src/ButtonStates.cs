@@ -1,0 +1,4 @@
+public enum ButtonStates
+{
+    Normal, Shrink, Grow
+}

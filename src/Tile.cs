@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Tile : MonoBehaviour
+{
+    public Transform Floor; // the spot a pawn stands on
+}
