@@ -60,7 +60,6 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool prefab;
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public Transform transform => (Transform)components[0];
@@ -81,6 +80,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
             components.Add(c);
+            Engine.Changed();
             return c;
         }
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
@@ -121,6 +121,11 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
+        Action[] messages;
+
+        // Update, LateUpdate and OnGUI, as found on this behaviour's type.
+        internal Action[] Messages => messages ??= new[] { "Update", "LateUpdate", "OnGUI" }
+            .Select(n => (Action)Engine.Find(GetType(), n)?.CreateDelegate(typeof(Action), this)).ToArray();
     }
 
     public class Transform : Component
@@ -240,39 +245,70 @@ namespace UnityEngine
         public Vector2 position { get; set; }
     }
 
-    // Falls under gravity onto the floor at y = 0, bounces, slows down, and when slow comes to rest
-    // with a cube face straight up and sleeps. Unity caps a body's spin at 7 rad/s by default.
+    // A unit cube that falls under gravity onto the floor at y = 0 and tumbles on its corners, with
+    // bounce, friction and damping; lying on a face and slow, it comes to rest with a face straight up and sleeps.
+    // Unity caps a body's spin at 7 rad/s by default.
     public class Rigidbody : Component
     {
-        const float MaxAngularVelocity = 7, HalfSize = 0.5f;
+        const float MaxAngularVelocity = 7, Inertia = 1f / 6, Bounce = 0.3f, Friction = 0.5f;
         Vector3 linear, angular;
-        bool sleeping, grounded;
+        bool sleeping, touching;
         public Vector3 velocity { get => linear; set { linear = value; sleeping = false; } }
         public Vector3 angularVelocity { get => angular; set { angular = value; sleeping = false; } }
         public void WakeUp() { sleeping = false; }
         public bool IsSleeping() => sleeping;
 
-        internal void Step(float dt)
+        internal void Step(float frame)
         {
             if (sleeping) return;
+            bool wasTouching = touching;
+            Vector3 hit = Vector3.zero;
+            touching = false;
+            for (int i = 0; i < 4; i++) SubStep(frame / 4, ref hit);
+            if (touching && !wasTouching) gameObject.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = hit });
+            // Lying on a face (its centre half a unit up) and slow.
+            if (touching && transform.position.y < 0.52f && linear.magnitude < 0.5f && angular.magnitude < 1) Rest();
+        }
+
+        void SubStep(float dt, ref Vector3 hit)
+        {
             if (angular.magnitude > MaxAngularVelocity) angular = angular.normalized * MaxAngularVelocity;
             linear.y -= 9.81f * dt;
             Vector3 p = transform.position + linear * dt;
-            if (angular.magnitude > 0)
-                transform.rotation = Quaternion.AngleAxis(angular.magnitude * dt / Mathf.Deg2Rad, angular) * transform.rotation;
-            bool touching = p.y <= HalfSize;
-            if (touching)
+            Quaternion q = angular.magnitude > 0 ? Quaternion.AngleAxis(angular.magnitude * dt / Mathf.Deg2Rad, angular) * transform.rotation : transform.rotation;
+            // The lowest corner takes the floor's impulse.
+            Vector3 r = Vector3.zero;
+            for (int c = 0; c < 8; c++)
             {
-                p.y = HalfSize;
-                if (!grounded) gameObject.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = -linear });
-                linear.y = linear.y < -2 ? -0.4f * linear.y : 0;
-                float friction = MathF.Exp(-4 * dt);
-                linear = new Vector3(linear.x * friction, linear.y, linear.z * friction);
-                angular *= friction;
+                Vector3 corner = q * new Vector3((c & 1) - 0.5f, (c >> 1 & 1) - 0.5f, (c >> 2 & 1) - 0.5f);
+                if (corner.y < r.y) r = corner;
             }
-            grounded = touching && linear.y <= 0;
+            if (p.y + r.y < 0)
+            {
+                p.y = -r.y;
+                Vector3 v = linear + Vector3.Cross(angular, r);
+                if (v.y < 0)
+                {
+                    if (!touching) hit = -v;
+                    touching = true;
+                    Vector3 arm = Vector3.Cross(r, Vector3.up);
+                    float normal = -(1 + Bounce) * v.y / (1 + Vector3.Dot(arm, arm) / Inertia);
+                    Vector3 slide = new Vector3(v.x, 0, v.z), impulse = Vector3.up * normal;
+                    if (slide.magnitude > 0)
+                    {
+                        Vector3 t = slide.normalized, tarm = Vector3.Cross(r, t);
+                        float stop = slide.magnitude / (1 + Vector3.Dot(tarm, tarm) / Inertia);
+                        impulse = impulse - t * Mathf.Clamp(stop, 0, Friction * normal);
+                    }
+                    linear = linear + impulse;
+                    angular = angular + Vector3.Cross(r, impulse) * (1 / Inertia);
+                }
+                float damping = MathF.Exp(-2 * dt);
+                linear *= damping;
+                angular *= damping;
+            }
             transform.position = p;
-            if (grounded && linear.magnitude < 0.1f && angular.magnitude < 0.3f) Rest();
+            transform.rotation = q;
         }
 
         // Turns the body to the nearest of the 24 axis-aligned orientations and sleeps.
