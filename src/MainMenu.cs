@@ -11,6 +11,9 @@ public class MainMenu : Menu {
         // subscription order.
         Buttons[0].ButtonClicked += MenuControl.GeneralMenuControl.Menus[1].Show;
         Buttons[0].ButtonClicked += Disable;
+        // Button 1 opens Menus[4] (the products menu) the same way.
+        Buttons[1].ButtonClicked += MenuControl.GeneralMenuControl.Menus[4].Show;
+        Buttons[1].ButtonClicked += Disable;
 
         MagnetControl.MainMagnetControl.ShowAd(true);
 

@@ -11,7 +11,8 @@ public class MenuControl : MonoBehaviour
     
     public GameObject MainCamera;
     /// <summary>
-    /// Navigation order used by the menus: 0 main, 1 player types, 2 pawns, 3 dice/world.
+    /// Navigation order used by the menus: 0 main, 1 player types, 2 pawns, 3 dice/world,
+    /// 4 products.
     /// </summary>
     public Menu[] Menus;
     public GUISkin skin;
