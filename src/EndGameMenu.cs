@@ -11,7 +11,7 @@ public class EndGameMenu : MainMenu {
 	}
 	public void RestartGame()
 	{
-		Application.LoadLevel("Gameplay");
+		Application.LoadLevel("GamePlay");
 	}
 	// Use this for initialization
 	void Start () {
