@@ -222,6 +222,9 @@ public class Jobs
         Play.ShakeByKeys();
         Play.Until(() => g.GameState == GameStates.SelectPawn, 10);
         Assert.True(Shown(1));
+        Assert.NotEqual(6, g.LastDiceNumber);
+        Play.Run("key Return");
+        Assert.Equal(GameStates.SelectPawn, g.GameState);
         Play.Run("key RightArrow");
         Assert.Equal(1, g.SelectingPawnNum);
         Assert.Same(g.CurrentTurn.Pawns[1].transform, g.MainCameraClass.TargetTransform);

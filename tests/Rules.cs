@@ -169,25 +169,26 @@ public class Rules
         Assert.Equal("TypeHuman", Play.Menu(1).Buttons[0].Image.name);
     }
 
-    // Frames from the press until the button fires, or -1.
-    static int FramesToFire(Action<Button> set)
+    // The frames, counted from the press, in which the button fires.
+    static int[] FramesFired(Action<Button> set)
     {
         Play.Load("MainMenu");
         Button button = Play.Menu(0).Buttons[3];
         set(button);
-        int frame = 0, fired = -1;
-        button.ButtonClicked += () => fired = frame;
+        int frame = 0;
+        var fired = new System.Collections.Generic.List<int>();
+        button.ButtonClicked += () => fired.Add(frame);
         Play.Run($"click {button.Position.x * Screen.width:0} {button.Position.y * Screen.height:0}");
         for (frame = 1; frame < 20; frame++) Engine.Step();
-        return fired;
+        return fired.ToArray();
     }
 
     [Fact]
     public void ButtonsFireAtTheShrinkOrOnGrowButNeverWhenInactive()
     {
-        int shrink = FramesToFire(b => { });
+        int shrink = Assert.Single(FramesFired(b => { }));
         Assert.InRange(shrink, 3, 6);
-        Assert.InRange(FramesToFire(b => b.ClickOnGrow = true), shrink + 3, 12);
-        Assert.Equal(-1, FramesToFire(b => b.InActive = true));
+        Assert.InRange(Assert.Single(FramesFired(b => b.ClickOnGrow = true)), shrink + 3, 12);
+        Assert.Empty(FramesFired(b => b.InActive = true));
     }
 }
