@@ -220,9 +220,8 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        public string playing;
         public AnimationState this[string clip] => states.TryGetValue(clip, out var s) ? s : states[clip] = new AnimationState();
-        public void CrossFade(string clip, float fadeLength) { playing = clip; }
+        public void CrossFade(string clip, float fadeLength) { }
     }
 
     public class GUIStyle
@@ -247,8 +246,8 @@ namespace UnityEngine
     }
 
     // A unit cube that falls under gravity onto the floor at y = 0 and tumbles on its corners, with
-    // bounce, friction and damping; lying on a face and slow, it comes to rest with a face straight up and sleeps.
-    // Unity caps a body's spin at 7 rad/s by default.
+    // bounce, friction and damping; lying on a face and slow, it comes to rest with a face straight
+    // up and sleeps. Unity caps a body's spin at 7 rad/s by default.
     public class Rigidbody : Component
     {
         const float MaxAngularVelocity = 7, Inertia = 1f / 6, Bounce = 0.3f, Friction = 0.5f;
