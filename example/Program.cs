@@ -16,8 +16,7 @@ public static class Program
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
             try { Run(line); }
-            catch (FormatException) { Console.WriteLine("Bad command: " + line); }
-            catch (ArgumentException) { Console.WriteLine("Bad command: " + line); }
+            catch (Exception e) when (e is FormatException || e is ArgumentException) { Console.WriteLine("Bad command: " + line); }
         }
     }
 

@@ -214,13 +214,7 @@ public class Jobs
     [Fact]
     public void HumanChoosesAPawnWithKeysOrTheSelectMenu()
     {
-        Play.Seats(Human, CPU, CPU, CPU);
-        Play.ToShake();
-        GameControl g = Play.Game;
-        Play.Place(1, 1, 20);
-        Play.Place(3, 1, 30);
-        Play.ShakeByKeys();
-        Play.Until(() => g.GameState == GameStates.SelectPawn, 10);
+        GameControl g = Play.ToHumanChoice((1, 20), (3, 30));
         Assert.True(Shown(1));
         Assert.NotEqual(6, g.LastDiceNumber);
         Play.Run("key Return");

@@ -76,6 +76,17 @@ static class Play
         for (int i = 0; i < 20 && Game.GameState == GameStates.Shake; i++) Run(i % 2 == 0 ? "hold LeftArrow 0.1" : "hold RightArrow 0.1");
     }
 
+    // A human at seat 0, with the given pawns on the ring, past its throw and choosing a pawn.
+    public static GameControl ToHumanChoice(params (int Pawn, int House)[] onRing)
+    {
+        Seats(PlayerTypes.Human, PlayerTypes.CPU, PlayerTypes.CPU, PlayerTypes.CPU);
+        ToShake();
+        foreach (var p in onRing) Place(p.Pawn, 1, p.House);
+        ShakeByKeys();
+        Until(() => Game.GameState == GameStates.SelectPawn, 10);
+        return Game;
+    }
+
     // Puts a pawn of the current player on the ring (state 1) or in its home lane (state 2).
     public static Pawn Place(int pawn, int state, int house)
     {

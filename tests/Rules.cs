@@ -144,12 +144,7 @@ public class Rules
     [Fact]
     public void SelectMenuPicksOnlyASelectablePawn()
     {
-        Play.Seats(Human, CPU, CPU, CPU);
-        Play.ToShake();
-        GameControl g = Play.Game;
-        Play.Place(3, 1, 30);
-        Play.ShakeByKeys();
-        Play.Until(() => g.GameState == GameStates.SelectPawn, 10);
+        GameControl g = Play.ToHumanChoice((3, 30));
         Assert.NotEqual(6, g.LastDiceNumber);
         Play.Press(1, 2);
         Assert.Equal(GameStates.SelectPawn, g.GameState);
