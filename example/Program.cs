@@ -16,7 +16,7 @@ public static class Program
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
             try { Run(line); }
-            catch (Exception e) when (e is FormatException || e is ArgumentException) { Console.WriteLine("Bad command: " + line); }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException) { Console.WriteLine("Bad command: " + line); }
         }
     }
 
@@ -38,13 +38,15 @@ public static class Program
             case "key":
             case "hold":
                 KeyCode key = Enum.Parse<KeyCode>(w[1]);
+                float held = w[0] == "key" ? 0 : N(2);
                 Engine.Keys.Add(key);
-                Frames(w[0] == "key" ? 0 : N(2));
+                Frames(held);
                 Engine.Keys.Remove(key);
                 break;
             case "touch":
+                float touched = N(3);
                 Engine.Touches = new[] { new Touch { position = new Vector2(N(1), Screen.height - N(2)) } };
-                Frames(N(3));
+                Frames(touched);
                 Engine.Touches = new Touch[0];
                 break;
             case "screen": PrintScreen(); break;
