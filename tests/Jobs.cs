@@ -8,7 +8,6 @@ using static PlayerTypes;
 public class Jobs
 {
     static bool Shown(int menu) => Play.Menu(menu).gameObject.activeSelf;
-    static int[] Saved(string key) => Enumerable.Range(0, 4).Select(i => PlayerPrefs.GetInt(key + i)).ToArray();
 
     [Fact]
     public void MainMenuFadesInPulsesAndLeadsOn()
@@ -41,7 +40,7 @@ public class Jobs
         Assert.Equal("TypeCPU", Play.Menu(1).Buttons[0].Image.name);
         Assert.Equal("TypeNone", Play.Menu(1).Buttons[2].Image.name);
         Play.Press(1, 5);
-        Assert.Equal(new[] { 1, 0, 2, 1 }, Saved("PlayerType"));
+        Assert.Equal(new[] { 1, 0, 2, 1 }, Play.Saved("PlayerType"));
         Assert.True(Shown(2) && !Shown(1));
     }
 
@@ -61,7 +60,7 @@ public class Jobs
         Play.Press(1, 5);
         Play.Press(2, 1);
         Play.Press(2, 5);
-        Assert.Equal(new[] { 0, 2, 2, 3 }, Saved("PlayerPawn"));
+        Assert.Equal(new[] { 0, 2, 2, 3 }, Play.Saved("PlayerPawn"));
         Assert.True(Shown(3) && !Shown(2));
     }
 

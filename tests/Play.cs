@@ -33,12 +33,14 @@ static class Play
     public static Menu Menu(int i) => MenuControl.GeneralMenuControl.Menus[i];
     public static GameControl Game => GameControl.CurrentGameControl;
     public static bool Drawn(string what) => Engine.Draws.Any(d => d.What == what);
+    public static int[] Saved(string key) => Enumerable.Range(0, 4).Select(i => PlayerPrefs.GetInt(key + i)).ToArray();
+    // A button's centre in the host's pixels, "X Y".
+    public static string At(Button b) => $"{b.Position.x * Screen.width:0} {b.Position.y * Screen.height:0}";
 
     // Clicks, or touches, a menu's button at its centre and lets its press animation fire.
     public static void Press(int menu, int button, bool touch = false)
     {
-        Vector2 p = Menu(menu).Buttons[button].Position;
-        string at = $"{p.x * Screen.width:0} {p.y * Screen.height:0}";
+        string at = At(Menu(menu).Buttons[button]);
         Run(touch ? $"touch {at} 0.1" : $"click {at}");
         Run("wait 0.4");
     }

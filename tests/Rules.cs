@@ -160,7 +160,7 @@ public class Rules
         Play.Press(0, 0);
         ((PlayerMenu)Play.Menu(1)).PlayerTypeNum = new[] { 2, 2, 2, 2 };
         Play.Press(1, 5);
-        Assert.Equal(new[] { 0, 2, 2, 2 }, Enumerable.Range(0, 4).Select(i => PlayerPrefs.GetInt("PlayerType" + i)));
+        Assert.Equal(new[] { 0, 2, 2, 2 }, Play.Saved("PlayerType"));
         Assert.Equal("TypeHuman", Play.Menu(1).Buttons[0].Image.name);
     }
 
@@ -173,7 +173,7 @@ public class Rules
         int frame = 0;
         var fired = new System.Collections.Generic.List<int>();
         button.ButtonClicked += () => fired.Add(frame);
-        Play.Run($"click {button.Position.x * Screen.width:0} {button.Position.y * Screen.height:0}");
+        Play.Run("click " + Play.At(button));
         for (frame = 1; frame < 20; frame++) Engine.Step();
         return fired.ToArray();
     }
