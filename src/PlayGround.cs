@@ -26,13 +26,12 @@ public class PlayGround : MonoBehaviour
 
 	}
     /// <summary>
-    /// Each side gets 2*EdgeHalfSize tiles, so the 60-slot Tiles array holds at most EdgeHalfSize 7
-    /// (56 tiles).
+    /// Each side gets 2*EdgeHalfSize tiles, so the Tiles array holds 8*EdgeHalfSize.
     /// </summary>
     public void CreateSquareGround()
     {
         /* InitVars */
-        Tiles = new Tile[60];
+        Tiles = new Tile[8 * EdgeHalfSize];
         TileNum = 0;
         Vector3[] points = { 
                                       EdgeHalfSize * new Vector3(-1, 0, -1),

@@ -147,6 +147,10 @@ public class Jobs
             Assert.Equal(g.Players[2].StackTiles[j].Floor.position, g.Players[2].Pawns[j].transform.position);
         }
         Assert.Equal("DiceFace2", g.Dice.renderer.material.mainTexture.name);
+        g.Ground.EdgeHalfSize = 9; // the default
+        g.Ground.CreateSquareGround();
+        Assert.Equal(72, g.Ground.TileNum);
+        Assert.Equal(new[] { 63, 9, 27, 45 }, g.Ground.EndTileID);
     }
 
     [Fact]
