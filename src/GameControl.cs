@@ -52,7 +52,7 @@ public class GameControl:MonoBehaviour {
 		MainCameraClass=GameObject.FindGameObjectWithTag("MainCamera").GetComponent<GameCamera>();
 		
 		RollCamera=GameObject.FindGameObjectWithTag("RollCamera").camera ;
-		RollCamera.camera.enabled=false;
+		RollCamera.enabled=false;
 		RollCameraClass=GameObject.FindGameObjectWithTag("RollCamera").GetComponent<RollCamera>();
 		
 		RollArm=GameObject.FindGameObjectWithTag("Arm").GetComponent<Arm>();
@@ -70,11 +70,8 @@ public class GameControl:MonoBehaviour {
 		Players=new Player[4];
 		for(int i=0;i<4;i++)
 		{
-			int type=PlayerPrefs.GetInt("PlayerType"+i.ToString());
-			
-			GameObject temp=(GameObject)Instantiate(PlayerPrefab);
-			Players[i]=temp.GetComponent<Player>();
-			Players[i].PlayerType=(PlayerTypes)type;
+			Players[i]=((GameObject)Instantiate(PlayerPrefab)).GetComponent<Player>();
+			Players[i].PlayerType=(PlayerTypes)PlayerPrefs.GetInt("PlayerType"+i.ToString());
 			Players[i].TeamNum=i;
 			Players[i].Win=false;
 			Players[i].PawnNum=PlayerPrefs.GetInt("PlayerPawn"+i.ToString());
@@ -348,7 +345,7 @@ public class GameControl:MonoBehaviour {
 			float yup=1-4*Mathf.Abs(MoveStepLerp-0.5f)*Mathf.Abs(MoveStepLerp-0.5f);
 			
 			CurrentTurn.Pawns[SelectingPawnNum].transform.position=Vector3.Lerp(CurrentTurn.Pawns[SelectingPawnNum].LastPosition,CurrentTurn.Pawns[SelectingPawnNum].NextPosition,MoveStepLerp)
-				+Vector3.Lerp(new Vector3(0,0,0),new Vector3(0,0.3f,0),yup);
+				+Vector3.Lerp(Vector3.zero,new Vector3(0,0.3f,0),yup);
 			
 			// Running to 1.2 rather than 1 leaves a short pause at the tile; the lerp position
 			// clamps at the target past 1.
@@ -381,7 +378,7 @@ public class GameControl:MonoBehaviour {
 			float yv=1-4*Mathf.Abs(MoveStepLerp-0.5f)*Mathf.Abs(MoveStepLerp-0.5f);
 			
 			CurrentTurn.Pawns[SelectingPawnNum].transform.position=Vector3.Lerp(CurrentTurn.Pawns[SelectingPawnNum].LastPosition,CurrentTurn.Pawns[SelectingPawnNum].NextPosition,MoveStepLerp)
-				+Vector3.Lerp(new Vector3(0,0,0),new Vector3(0,2f,0),yv);
+				+Vector3.Lerp(Vector3.zero,new Vector3(0,2f,0),yv);
 			if(MoveStepLerp>1.2f)
 			{
 				MoveStepLerp=0f;
@@ -449,7 +446,7 @@ public class GameControl:MonoBehaviour {
 			break;
 		
 		case GameStates.Shake:
-			RollCamera.camera.enabled=true;
+			RollCamera.enabled=true;
 			RollCameraClass.transform.localPosition=RollCameraClass.InitPosition;
 			RollCameraClass.Move=false;
 			
@@ -467,9 +464,7 @@ public class GameControl:MonoBehaviour {
 			MainCameraClass.PositionOffset=CurrentTurn.Pawns[0].transform.position;
 			MainCameraClass.PositionOffset.Normalize();
 			MainCameraClass.PositionOffset*=4;
-			Vector3 tempv=MainCameraClass.PositionOffset;
-			tempv.y+=2.5f;
-			MainCameraClass.PositionOffset=tempv;
+			MainCameraClass.PositionOffset.y+=2.5f;
 			// Selection starts on the pawn last moved by this player.
 			SelectingPawnNum=CurrentTurn.LastPawnNum;
 			
@@ -579,7 +574,6 @@ public class GameControl:MonoBehaviour {
 	}
 	public Pawn FindEnemyPawnInHouse(int myTeam,Pawn pawn)
 	{
-		Pawn TargetPawn=null;
 		for(int i=0;i<4;i++)
 		{
 			if(i!=myTeam && Players[i].PlayerType!=PlayerTypes.None)
@@ -589,13 +583,12 @@ public class GameControl:MonoBehaviour {
 					if(Players[i].Pawns[j].State==1 && pawn.State==1 &&
 					   Players[i].Pawns[j].HouseNumber==pawn.HouseNumber)
 					{
-						TargetPawn=Players[i].Pawns[j];
-						return TargetPawn;
+						return Players[i].Pawns[j];
 					}
 				}
 			}
 		}
-		return TargetPawn;
+		return null;
 	}
 	
 	public void FakeWin()
