@@ -25,8 +25,8 @@ public class PawnMenu : Menu {
 	void Update () {
         for (int i = 0; i < 4; i++)
         {
-            // Seats of type 2 cannot cycle their look. Show gives them the cross image instead.
-            if (PMenu.PlayerTypeNum[i] != 2)
+            // Empty seats (None) cannot cycle their look. Show gives them the cross image instead.
+            if (PMenu.PlayerTypeNum[i] != (int)PlayerTypes.None)
             {
                 if (Buttons[i].Clicked)
                 {
@@ -50,7 +50,7 @@ public class PawnMenu : Menu {
         for (int i = 0; i < 4; i++)
         {
             PlayerPawnNum[i] = i;
-            if (PMenu.PlayerTypeNum[i] == 2)
+            if (PMenu.PlayerTypeNum[i] == (int)PlayerTypes.None)
             {
                 Buttons[i].Image = CrossImage;
             

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Per-seat player-type picker. Types cycle 0, 1, 2, and type 2 is treated by PawnMenu as an unused
-/// seat.
+/// Per-seat player-type picker. Types cycle Human, CPU, None, stored as ints, and None is treated by
+/// PawnMenu as an unused seat.
 /// </summary>
 public class PlayerMenu : Menu
 {
@@ -12,11 +12,11 @@ public class PlayerMenu : Menu
 	// Use this for initialization
 	void Start () {
         gameObject.SetActive(false);
-        // Defaults: seat 0 is type 0 and the rest are type 1.
-        PlayerTypeNum[0] = 0;
-        PlayerTypeNum[1] = 1;
-        PlayerTypeNum[2] = 1;
-        PlayerTypeNum[3] = 1;
+        // Defaults: seat 0 is Human and the rest are CPU.
+        PlayerTypeNum[0] = (int)PlayerTypes.Human;
+        PlayerTypeNum[1] = (int)PlayerTypes.CPU;
+        PlayerTypeNum[2] = (int)PlayerTypes.CPU;
+        PlayerTypeNum[3] = (int)PlayerTypes.CPU;
 
         Buttons[5].ButtonClicked += SaveData;
         Buttons[5].ButtonClicked += MenuControl.GeneralMenuControl.Menus[2].Show;
@@ -33,8 +33,8 @@ public class PlayerMenu : Menu
             if (Buttons[i].Clicked)
             {
                 PlayerTypeNum[i]++;
-                // Types wrap after 2, so PlayerTypeImages needs three entries.
-                if (PlayerTypeNum[i] > 2)
+                // Types wrap after None, so PlayerTypeImages needs three entries.
+                if (PlayerTypeNum[i] > (int)PlayerTypes.None)
                 {
                     PlayerTypeNum[i] = 0;
                 }
@@ -47,19 +47,19 @@ public class PlayerMenu : Menu
         bool canSave = true;
         for (int i = 0; i < 4; i++)
         {
-            // canSave stays true only when every seat is type 2.
-            if (PlayerTypeNum[i] == 0 || PlayerTypeNum[i] == 1)
+            // canSave stays true only when every seat is None.
+            if (PlayerTypeNum[i] == (int)PlayerTypes.Human || PlayerTypeNum[i] == (int)PlayerTypes.CPU)
             {
                 canSave = false;
                 break;
             }
         }
 
-        // With all four seats at type 2, seat 0 is forced back to type 0 before saving, so at
+        // With all four seats at None, seat 0 is forced back to Human before saving, so at
         // least one seat is always in play.
         if(canSave)
         {
-            PlayerTypeNum[0] = 0;
+            PlayerTypeNum[0] = (int)PlayerTypes.Human;
             Buttons[0].Image = PlayerTypeImages[PlayerTypeNum[0]];
         }
 
