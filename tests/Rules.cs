@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static PlayerTypes;
 
-// The rules, branches and error paths the jobs rest on, each case on its own path.
+// The rules, branches and error paths the features rest on, each case on its own path.
 public class Rules
 {
     static GameControl Game(int turn = 0)

@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 using static PlayerTypes;
 
-// One test a job, from the scene's start, as a player would play it.
-public class Jobs
+// One test a feature, from the scene's start, as a player would play it.
+public class Features
 {
     static bool Shown(int menu) => Play.Menu(menu).gameObject.activeSelf;
 
